@@ -4,6 +4,7 @@ using System.Net;
 using System.Diagnostics;
 using System.IO.Compression;
 using System.IO;
+using IxteLor.Properties;
 
 namespace ObvoMex
 {
@@ -11,12 +12,13 @@ namespace ObvoMex
     {
         public Form1()
         {
+            InitializeComponent();
             try
             {
                 string str = "0.0.1";
                 WebClient wc = new WebClient();
                 wc.Proxy = null;
-                string version = wc.DownloadString("https://installer.example/RobloxReshadeInstallerNumber.txt");
+                string version = wc.DownloadString(Settings.Default.ServerUrl + "RobloxReshadeInstallerNumber.txt");
                 if (version != str)
                 {
                     MessageBox.Show("You Aren't On The Latest Version Of The Installer, Please Update.", "Updating Melvotix");
@@ -27,7 +29,7 @@ namespace ObvoMex
                         p.Kill();
                     }
                 }
-                string filepath = new WebClient().DownloadString("https://installer.example/RobloxLatestFilepath.txt");
+                string filepath = new WebClient().DownloadString(Settings.Default.ServerUrl + "RobloxLatestFilepath.txt");
                 string path = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile) + filepath;
                 Process.Start("https://support.example/discord");
 
@@ -45,7 +47,7 @@ namespace ObvoMex
                 {
                     string installPath = path;
 
-                    new WebClient().DownloadFile(new WebClient().DownloadString("https://installer.example/RobloxReshadeDownload.txt"), Application.StartupPath + "/MelvotixReshade.zip");
+                    new WebClient().DownloadFile(new WebClient().DownloadString(Settings.Default.ServerUrl + "RobloxReshadeDownload.txt"), Application.StartupPath + "/MelvotixReshade.zip");
                     string fileZip = Application.StartupPath + "/MelvotixReshade.zip";
                     string outputFile = installPath;
                     ZipFile.ExtractToDirectory(fileZip, outputFile);
