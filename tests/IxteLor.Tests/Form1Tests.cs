@@ -21,7 +21,7 @@ namespace IxteLor.Tests
         const string Prompt = "Are you sure you want to Install Melvotix's RTX Preset?";
         static readonly Dictionary<string, byte[]> served = new Dictionary<string, byte[]>();
         static readonly string[] oldFiles = { "Chaosity's Ray Tracing Preset Dark.ini", "Chaosity's Ray Tracing Preset Universal.ini", "Chaosity's Ray Tracing Preset Light.ini", "ReShade.ini", "opengl32.dll", "reshade-shaders/a.fx" };
-        readonly string folder = @"\AppData\IxteLorTests\" + Guid.NewGuid().ToString("N");
+        readonly string folder = @"\IxteLorTests-" + Guid.NewGuid().ToString("N");
         readonly string log = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         readonly List<string> messages = new List<string>();
         string roblox;
